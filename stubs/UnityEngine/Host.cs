@@ -75,6 +75,8 @@ namespace UnityEngine
 					foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour> ().Where (b => !b.awoken).ToList ()) enable (o, b);
 		}
 
+		public static IEnumerable<GameObject> all () { return objects.ToList (); }
+
 		public static IEnumerable<GameObject> active () { return objects.Where (o => o.activeInHierarchy).ToList (); }
 
 		internal static IEnumerable<Object> find (Type type) { return active ().SelectMany (o => o.components).Where (type.IsInstanceOfType); }
@@ -90,6 +92,17 @@ namespace UnityEngine
 			frame_count++;
 			Time.deltaTime = frame_seconds * Time.timeScale;
 			clock += Time.deltaTime;
+			// A load held at 0.9 activates in the frame after allowSceneActivation is set.
+			foreach (AsyncOperation op in loads.ToList ()) {
+				if (op.progress < 0.9f) {
+					op.progress = Math.Min (0.9f, op.progress + 0.1f);
+				} else if (op.allowSceneActivation) {
+					loads.Remove (op);
+					op.progress = 1;
+					op.isDone = true;
+					load_scene (op.scene);
+				}
+			}
 			List<MonoBehaviour> live = active ().SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
 			foreach (MonoBehaviour b in live)
 				if (!b.started && usable (b)) {
@@ -109,16 +122,6 @@ namespace UnityEngine
 			foreach (var d in destroys.Where (d => clock >= d.at).ToList ()) {
 				destroys.Remove (d);
 				destroy_now (d.obj);
-			}
-			foreach (AsyncOperation op in loads.ToList ()) {
-				if (op.progress < 0.9f) {
-					op.progress = Math.Min (0.9f, op.progress + 0.1f);
-				} else if (op.allowSceneActivation) {
-					loads.Remove (op);
-					op.progress = 1;
-					op.isDone = true;
-					load_scene (op.scene);
-				}
 			}
 			if (pending_scene != null) {
 				string name = pending_scene;

@@ -1,12 +1,14 @@
 // Stand-in for Unity: Transform and the math types the game's scripts use, with real math
 // (System.Numerics does the quaternion work). Positions are world positions; a parent only makes
 // the chain that activeInHierarchy and SendMessageUpwards follow.
+using System.Collections;
 using System.Collections.Generic;
 using N = System.Numerics;
 
 namespace UnityEngine
 {
-	public class Transform : Component
+	/// <summary>Enumerates its children, as in Unity.</summary>
+	public class Transform : Component, IEnumerable
 	{
 		public Vector3 position;
 		public Quaternion rotation = Quaternion.identity;
@@ -22,6 +24,8 @@ namespace UnityEngine
 				value?.children.Add (this);
 			}
 		}
+
+		public IEnumerator GetEnumerator () { return new List<Transform> (children).GetEnumerator (); }
 
 		public Vector3 localEulerAngles
 		{

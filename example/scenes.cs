@@ -37,6 +37,8 @@ public static class scenes
 		menu.Splash_Screen.AddComponent<Animator> ().enabled = false;
 		menu.Splash_Screen.AddComponent<fade_clip> ();
 		add<mouseFollowScript> (menu.bubbleparticle);
+		menu.music.AddComponent<AudioSource> ();
+		add<sound_manager> (menu.music);
 		add<Getting_Input> (make ("Getting_Input", menu.get_info_panel));
 		foreach (string name in new[] { "music_btn", "sound_btn" }) {
 			GameObject button = make (name, menu.setting_menu_panel);
@@ -62,7 +64,7 @@ public static class scenes
 		add<purchase_meta> (make ("price", menu.unlockAllEpisodes), p => p.text_label = p.gameObject.AddComponent<Text> ());
 		fighters (menu.Weapon_Selection);
 		add<more_games> (menu.MoreGamesBanner, g => g.games_panels = new GameObject[3]);
-		tag (menu.tutorials, "tut_manager_for_main_menu");
+		menu.tutorials.tag = "tut_manager_for_main_menu";
 		add<tut_manager_for_main_menu> (menu.tutorials);
 		foreach (Transform hint in menu.tutorials.transform) hint.gameObject.SetActive (false);
 		off (menu.FighterImages);
@@ -98,8 +100,7 @@ public static class scenes
 	{
 		add<MouseLook> (camera ());
 		services ();
-		GameObject canvas = make ("Ingamegui", null);
-		tag (canvas, "Ingamegui");
+		GameObject canvas = make ("Ingamegui", null, "Ingamegui");
 		add<GameManager> (canvas);
 		IngameGui gui = add<IngameGui> (canvas, g => {
 			g.ingame_btn = new GameObject[3];
@@ -124,6 +125,23 @@ public static class scenes
 		off (gui.level_fail_panel, gui.level_success_panel, gui.loading_panel, gui.pause_panel, gui.rate_us_panel,
 			gui.share_us_panel, gui.want_to_rate, gui.doubled_panel, gui.share_added_coins, gui.adv_panel,
 			gui.help_panel, gui.rank_reward_show_panel, gui.Nec_Panel, gui.get_A_Life, gui.coinsField, gui.InGame_Tutorials);
+		GameObject player = make ("Player", null, "Player");
+		player.AddComponent<Animator> ();
+		add<player_controller> (player);
+		add<Time_Controller> (make ("Time_Controller", null, "Time_Controller"));
+		foreach (string name in new[] { "ingamemusic", "interactive_sound" }) {
+			GameObject sounds = make (name, null, name);
+			sounds.AddComponent<AudioSource> ();
+			add<sound_manager> (sounds);
+		}
+		for (int i = 1; i <= 4; i++) {
+			GameObject soldier = make ("enemy_soldier_" + i, null, "enemy_soldier");
+			soldier.transform.position = new Vector3 (i * 2, 0, 30);
+			add<EnemyAI> (soldier);
+		}
+		GameObject helicopter = make ("air_strike_movement");
+		add<air_strike_movement> (helicopter);
+		helicopter.SetActive (false);
 		add<env_start_meta> (make ("env_start_meta"), e => {
 			e.skyboxes = new Material[3];
 			e.ambient_color = new[] { Color.white, new Color (0.8f, 0.8f, 0.8f), new Color (0.4f, 0.4f, 0.5f) };
@@ -134,8 +152,7 @@ public static class scenes
 
 	static GameObject camera ()
 	{
-		GameObject camera = make ("camera");
-		tag (camera, "MainCamera");
+		GameObject camera = make ("camera", null, "MainCamera");
 		camera.AddComponent<Camera> ();
 		camera.transform.position = new Vector3 (0, 2, -10);
 		return camera;
@@ -144,9 +161,7 @@ public static class scenes
 	/// <summary>The ads and billing service and the share sheet, both stand-ins.</summary>
 	static void services ()
 	{
-		GameObject ads = make ("ads_obj");
-		tag (ads, "ads_obj");
-		add<ads_manager> (ads);
+		add<ads_manager> (make ("ads_obj", null, "ads_obj"));
 		add<Share> (make ("Share"));
 	}
 
@@ -173,14 +188,12 @@ public static class scenes
 		return shop;
 	}
 
-	static GameObject make (string name, GameObject parent = null)
+	static GameObject make (string name, GameObject parent = null, string tag = "Untagged")
 	{
-		GameObject obj = new GameObject (name);
+		GameObject obj = new GameObject (name) { tag = tag };
 		if (parent != null) obj.transform.parent = parent.transform;
 		return obj;
 	}
-
-	static void tag (GameObject obj, string tag) { obj.tag = tag; }
 
 	static void off (params GameObject[] objects)
 	{

@@ -464,9 +464,9 @@ public class IngameGui : MonoBehaviour
 		if (game_ended_bool) {
 			return;
 		}
-		// Example: 75.4 gives "01:15"; seconds.ToString("00") rounds, so 59.6 shows as "60".
+		// Example: 75.4 gives "01:15"; the seconds are floored, so 119.6 shows as "01:59".
 		float minutes = Mathf.Floor(time_remain / 60);
-		float seconds = time_remain % 60;
+		float seconds = Mathf.Floor(time_remain % 60);
 		string text_var = minutes.ToString("00")+":"+seconds.ToString("00");
 		time_remain_text.text = text_var;
 		time_taken_to_com_level = time_remain;
@@ -766,9 +766,8 @@ public class IngameGui : MonoBehaviour
 		Episode_Num = game_data.Instance.level_no;
 
 
-		// Episode 1 uses the same portrait as episode 4, and Boss_Images[0] is never chosen.
 		if (Episode_Num == 1) {
-			BossPotrait.GetComponent<Image> ().sprite =Boss_Images[3];
+			BossPotrait.GetComponent<Image> ().sprite =Boss_Images[0];
 		
 		} else if (Episode_Num == 2) {
 			BossPotrait.GetComponent<Image> ().sprite =Boss_Images[1];

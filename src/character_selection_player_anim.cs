@@ -23,6 +23,7 @@ public class character_selection_player_anim : MonoBehaviour {
 	}
 	void Awake ()
 	{
+		capsule = GetComponent<CapsuleCollider> ();
 	}	
 	// Use this for initialization
 	void Start () {

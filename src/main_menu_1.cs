@@ -338,6 +338,17 @@ public class main_menu_1 : MonoBehaviour
 
     }
 
+    /// <summary>
+    /// A mission button. Turning the panel off and on reruns level_selection_locking.OnEnable, so
+    /// the chosen mission's slots show.
+    /// </summary>
+    public void mission_btn_pressed(int mission)
+    {
+        mission_no = mission;
+        level_selection_panel.SetActive(false);
+        level_selection_panel.SetActive(true);
+    }
+
     public void back_of_level_selection_pressed()
     {
         banner_go.SendMessage("screen_change",SendMessageOptions.DontRequireReceiver);

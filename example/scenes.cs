@@ -61,7 +61,10 @@ public static class scenes
 			n.main_menu_panel = menu.main_menu_panel;
 			n.canvas = canvas;
 		});
-		add<purchase_meta> (make ("price", menu.unlockAllEpisodes), p => p.text_label = p.gameObject.AddComponent<Text> ());
+		add<purchase_meta> (make ("price", menu.unlockAllEpisodes), p => {
+			p.text_label = p.gameObject.AddComponent<Text> ();
+			p.price = 3;
+		});
 		fighters (menu.Weapon_Selection);
 		add<more_games> (menu.MoreGamesBanner, g => g.games_panels = new GameObject[3]);
 		menu.tutorials.tag = "tut_manager_for_main_menu";

@@ -171,8 +171,8 @@ namespace UnityEngine
 			ParameterInfo[] ps = m.GetParameters ();
 			try {
 				m.Invoke (this, ps.Length == 0 ? null : new[] { convert (value, ps[0].ParameterType) });
-			} catch (TargetInvocationException e) {
-				Debug.LogException (e.InnerException);
+			} catch (Exception e) {
+				Debug.LogException (e is TargetInvocationException t ? t.InnerException : e);
 			}
 			return true;
 		}

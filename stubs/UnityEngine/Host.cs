@@ -72,7 +72,7 @@ namespace UnityEngine
 			try { scene.build (); } finally { building = false; }
 			foreach (GameObject o in objects.Skip (first).ToList ())
 				if (o.activeInHierarchy && !o.destroyed)
-					foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour> ().Where (b => !b.awoken).ToList ()) enable (o, b);
+					foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour> ().Where (b => !b.awoken).ToList ()) enable (b);
 		}
 
 		public static IEnumerable<GameObject> all () { return objects.ToList (); }
@@ -151,20 +151,20 @@ namespace UnityEngine
 				pending_scene = scenes[index].name;
 		}
 
-		internal static void enable (GameObject o, MonoBehaviour b)
+		internal static void enable (MonoBehaviour b)
 		{
 			if (b == null) return;
 			if (!b.awoken) {
 				b.awoken = true;
 				b.call ("Awake");
 			}
-			if (b.enabled && o.activeInHierarchy) b.call ("OnEnable");
+			if (b.enabled && b.gameObject.activeInHierarchy) b.call ("OnEnable");
 		}
 
 		internal static void enable_tree (GameObject o)
 		{
 			if (!o.activeSelf) return;
-			foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour> ().ToList ()) enable (o, b);
+			foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour> ().ToList ()) enable (b);
 			foreach (Transform child in o.transform.children.ToList ()) enable_tree (child.gameObject);
 		}
 

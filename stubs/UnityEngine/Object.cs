@@ -78,7 +78,7 @@ namespace UnityEngine
 		public T AddComponent<T> () where T : Component
 		{
 			T component = attach ((T)Activator.CreateInstance (typeof (T)));
-			if (!Host.building && activeInHierarchy) Host.enable (this, component as MonoBehaviour);
+			if (!Host.building && activeInHierarchy) Host.enable (component as MonoBehaviour);
 			return component;
 		}
 

@@ -37,6 +37,7 @@ public static class scenes
 		menu.Splash_Screen.AddComponent<Animator> ().enabled = false;
 		menu.Splash_Screen.AddComponent<fade_clip> ();
 		add<mouseFollowScript> (menu.bubbleparticle);
+		add<Stream> (menu.VideoFrame, s => s.clip_length = 20);
 		menu.music.AddComponent<AudioSource> ();
 		add<sound_manager> (menu.music);
 		add<Getting_Input> (make ("Getting_Input", menu.get_info_panel));

@@ -163,7 +163,7 @@ public class main_menu_jobs : game
 	}
 
 	[Fact]
-	public void story_video_fades_in_hides_skip_on_first_play_and_stops ()
+	public void story_video_fades_in_hides_skip_on_first_play_ends_by_itself_and_stops ()
 	{
 		menu ();
 		run ("canvas StreamVideo");
@@ -174,10 +174,16 @@ public class main_menu_jobs : game
 		Assert.False (on ("main_menu_panel"));
 		Assert.False (on ("music"));
 		Assert.True (Stream.is_Playing_Video);
-		run ("canvas StopVideoStream");
+		run ("wait 21");
 		Assert.False (on ("VideoFrame"));
 		Assert.True (on ("main_menu_panel"));
 		Assert.True (on ("music"));
+		Assert.True (on ("bubbleparticle"));
+		Assert.False (Stream.is_Playing_Video);
+		run ("canvas StreamVideo", "wait 1.3", "canvas StopVideoStream");
+		Assert.False (on ("VideoFrame"));
+		Assert.True (on ("main_menu_panel"));
+		Assert.False (Stream.is_Playing_Video);
 	}
 
 	[Fact]

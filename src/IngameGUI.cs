@@ -243,6 +243,7 @@ public class IngameGui : MonoBehaviour
 		loading_panel.SetActive (true);
 
 		loading_panel.SendMessage ("start_loading_loaded");
+		Time.timeScale = 1.0f;
 
 	}
 
@@ -505,6 +506,7 @@ public class IngameGui : MonoBehaviour
 		PlayerPrefs.SetInt ("total_coins", temp);
 		total_coins = total_coins + 100;
 		game_end_total_coins.text = (total_coins).ToString ();
+		PlayerPrefs.SetInt ("share_us_propmt", 1);
 	}
 
 	public void share_close_btn()

@@ -13,7 +13,7 @@ public class more_games : MonoBehaviour {
     // Use this for initialization
     void Start ()
     {
-        if (counter < (games_panels.Length))
+        if (counter >= (games_panels.Length))
         {
             counter = 0;
         }

@@ -98,9 +98,10 @@ public class game_scene_jobs : game
 		run ("Ingamegui resume_help");
 		Assert.Equal (1f, Time.timeScale);
 		GameObject first = obj ("Ingamegui");
-		run ("Ingamegui restart_btn_pressed", "wait 1");
+		run ("Ingamegui game_pause", "Ingamegui restart_btn_pressed", "wait 3");
 		Assert.Equal ("1", scene ());
 		Assert.NotSame (first, obj ("Ingamegui"));
+		Assert.Matches ("^00:0[2-3]$", text ("time_remain_text"));
 		run ("Ingamegui next_btn_pressed", "wait 1");
 		Assert.Equal (2, game_data.Instance.level_no);
 		Assert.True (on ("main_menu_panel"));
@@ -123,6 +124,8 @@ public class game_scene_jobs : game
 		Assert.True (on ("share_us_panel"));
 		run ("Ingamegui share_add_coins", "Ingamegui reward_video_add_coins");
 		Assert.Equal (12108 + 100 + 8, saved ("total_coins"));
+		run ("Ingamegui check_is_heyzap_avail", "Ingamegui check_is_heyzap_avail");
+		Assert.False (on ("share_us_panel"));
 		Assert.Equal ("16", text ("double_coins_text"));
 		run ("Ingamegui no_ads");
 		Assert.Contains ("purchase remove_ads: unpaid", log);

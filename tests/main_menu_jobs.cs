@@ -205,10 +205,12 @@ public class main_menu_jobs : game
 	public void more_games_shows_the_next_panel_on_each_opening_and_the_banner_closes ()
 	{
 		menu ();
-		Assert.True (on ("games_panels_0"));
-		run ("off MoreGamesBanner", "on MoreGamesBanner");
 		Assert.True (on ("games_panels_1"));
-		Assert.False (on ("games_panels_0"));
+		run ("off MoreGamesBanner", "on MoreGamesBanner");
+		Assert.True (on ("games_panels_2"));
+		Assert.False (on ("games_panels_1"));
+		run ("canvas play_btn_presssed", "canvas level_btn_pressed 1", "wait 2", "Ingamegui home_btn_pressed", "wait 3");
+		Assert.True (on ("games_panels_1"));
 		run ("canvas Close_More_Games_Banner");
 		Assert.False (on ("MoreGamesBanner"));
 	}

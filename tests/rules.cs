@@ -127,7 +127,7 @@ public class rules : game
 	public void promo_panels_fighters_and_fighter_images_wrap_around ()
 	{
 		menu ();
-		run ("off MoreGamesBanner", "on MoreGamesBanner", "off MoreGamesBanner", "on MoreGamesBanner");
+		run ("off MoreGamesBanner", "on MoreGamesBanner");
 		Assert.True (on ("games_panels_2"));
 		run ("off MoreGamesBanner", "on MoreGamesBanner");
 		Assert.True (on ("games_panels_0"));
@@ -159,8 +159,7 @@ public class rules : game
 	{
 		start ();
 		run ("wait 1.1");
-		obj ("Getting_Input").SendMessage ("GetInput", "");
-		run ("canvas back_from_info");
+		run ("Getting_Input GetInput", "canvas back_from_info");
 		Assert.Equal ("", text ("player_name"));
 		Assert.Equal ("1", text ("player_rank"));
 		Assert.True (on ("main_menu_panel"));

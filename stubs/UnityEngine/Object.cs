@@ -177,9 +177,13 @@ namespace UnityEngine
 			return true;
 		}
 
+		/// <summary>
+		/// No value gives the parameter's default, and empty text for a string, as an input field's
+		/// end edit sends when nothing was typed.
+		/// </summary>
 		static object convert (object value, Type type)
 		{
-			if (value == null) return type.IsValueType ? Activator.CreateInstance (type) : null;
+			if (value == null) return type.IsValueType ? Activator.CreateInstance (type) : type == typeof (string) ? "" : null;
 			if (type.IsInstanceOfType (value)) return value;
 			return type == typeof (string) ? value.ToString () : Convert.ChangeType (value, type);
 		}

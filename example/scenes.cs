@@ -44,7 +44,7 @@ public static class scenes
 		foreach (string name in new[] { "music_btn", "sound_btn" }) {
 			GameObject button = make (name, menu.setting_menu_panel);
 			button.AddComponent<Image> ();
-			add<sprite_switch> (button);
+			add<sprite_switch> (button, s => s.is_sound_btn = name == "sound_btn");
 		}
 		add<mission_sel_locking> (menu.level_selection_panel, m => {
 			m.mission_locked = new GameObject[3];

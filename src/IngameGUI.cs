@@ -272,7 +272,7 @@ public class IngameGui : MonoBehaviour
 			loading_panel.SetActive (true);
 			main_menu_1.dummy = true;
 			loading_panel.SendMessage ("start_loading", "main_menu");
-
+			return;
 		}
 
 

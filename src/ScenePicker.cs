@@ -22,6 +22,7 @@ public class ScenePicker : MonoBehaviour
 				# pragma warning disable
 				Application.LoadLevel(currentScene);
 				Destroy(gameObject);
+				return;
 			}
 			else
 			{

@@ -8,6 +8,10 @@ public class sprite_switch : MonoBehaviour {
 
 	 public Sprite image_1;
 	public   Sprite image_2;
+	/// <summary>
+	/// Set on the sound button, so that its start shows the Sound setting and not the Music one.
+	/// </summary>
+	public bool is_sound_btn;
 
 	Image image_com;
     SpriteRenderer spriteRenderer;
@@ -31,7 +35,11 @@ public class sprite_switch : MonoBehaviour {
 
         }
 
-        // This check runs after the music one, so at start the Sound setting decides the sprite.
+        // The music button keeps the Music sprite; only the sound button goes on to the Sound setting.
+        if (!is_sound_btn)
+        {
+            return;
+        }
         if (PlayerPrefs.GetString("Sound") == "yes")
         {
 

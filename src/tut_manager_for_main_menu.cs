@@ -147,7 +147,7 @@ public class tut_manager_for_main_menu : MonoBehaviour
 
 	public void Character_Selection_Play_Pressed ()
 	{
-		character_Selection_Unlocked_Hero.SetActive (false);
+		character_Selection_Play_Btn.SetActive (false);
 		main_menu_play_btn.SetActive (true);
 	}
 

@@ -54,6 +54,11 @@ public class main_menu_jobs : game
 		Assert.Equal ("image_1", image ("sound_btn").sprite.name);
 		Assert.False (script<AudioSource> ("music").mute);
 		Assert.Contains ("sound coin_sound", log);
+		run ("canvas music_clicked music_btn");
+		start ();
+		run ("on setting_menu_panel");
+		Assert.Equal ("image_2", image ("music_btn").sprite.name);
+		Assert.Equal ("image_1", image ("sound_btn").sprite.name);
 	}
 
 	[Fact]
@@ -194,6 +199,9 @@ public class main_menu_jobs : game
 		run ("tutorials first_Screen_Clicked", "tutorials games_Btn_Clicked", "tutorials share_click");
 		Assert.True (on ("main_Menu_RateUs_Btn"));
 		Assert.False (on ("main_Menu_Share_Btn"));
+		run ("tutorials Unlocked_Hero", "tutorials character_Selection_Play_Game", "tutorials Character_Selection_Play_Pressed");
+		Assert.False (on ("character_Selection_Play_Btn"));
+		Assert.True (on ("main_menu_play_btn"));
 		run ("canvas play_btn_presssed");
 		Assert.True (on ("level_Selection_Level_Btn"));
 		run ("canvas level_btn_pressed 1", "wait 1", "Ingamegui home_btn_pressed", "wait 2");

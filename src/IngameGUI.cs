@@ -318,11 +318,10 @@ public class IngameGui : MonoBehaviour
 		}
 		total_coins = PlayerPrefs.GetInt ("total_coins");
 		enemies_killed = GameManager.total_enemies_killed;
-		float enemies_remain = time_remain;
 
 		// temp is only used in the branch test, and both branches give the same result, so the
 		// bonus is always enemies_killed * 2.
-		float temp = enemies_remain / 10;
+		float temp = time_remain / 10;
 		int t = 0;
 		if (enemies_killed >= temp) {
 			t =enemies_killed * 2;

@@ -15,10 +15,10 @@ public class mission_sel_locking : MonoBehaviour {
         levels_unlocked = PlayerPrefs.GetInt("levels_unlocked");
         // Integer division by 21: 0–20 opens mission 0 only, 21–41 opens missions 0–1, and 42 or
         // more opens all three. A missing key reads as 0.
-        int level = levels_unlocked / levels_in_mission;
+        int last_open_mission = levels_unlocked / levels_in_mission;
         for (int i = 0; i < 3; i++)
         {
-            if (i <= level)
+            if (i <= last_open_mission)
             {
                 mission_unlocked[i].SetActive(true);
                 mission_locked[i].SetActive(false);
